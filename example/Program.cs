@@ -5,6 +5,7 @@ namespace phd {
     static class Program {
         static void Main(string[] args) {
             Console.WriteLine("Licensed: " + DataGen.IsLicensed());
+            Console.WriteLine("Image 'about': " + Properties.Resources.about.Size);
             foreach (string key in args)
                 Console.WriteLine("'" + key + "': user id " + DataGen.GetUserKeyId(key) + ", valid: " + DataGen.IsValid(key));
         }
