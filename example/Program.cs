@@ -1,4 +1,4 @@
-// An example of the library: the stored licence, then each key given on the command line.
+// An example of the library: the stored licence, one image's size, then each key given on the command line.
 using System;
 
 namespace phd {
